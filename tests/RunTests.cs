@@ -126,18 +126,23 @@ public class RunTests
         Assert.True(Find(quiz + " Q1") == null && Find(quiz + " G1") == null && Find(quiz + " Back") == null);
     }
 
-    [Fact]
-    public void A_wrong_answer_keeps_time_stopped_and_the_back_button_clears_the_rest()
+    [Theory]
+    [InlineData(8, "Barrier", "Quiz1")]
+    [InlineData(8, "HotDog", "Quiz2")]
+    [InlineData(9, "Barrier", "Quiz1")]
+    [InlineData(9, "HotDog", "Quiz2")]
+    public void A_wrong_answer_keeps_time_stopped_and_the_back_button_clears_the_rest(int scene, string item, string quiz)
     {
-        Run(9);
-        Meet("Barrier");
-        Do("LoseManager.WorngAnswer");
-        Assert.True(Find("Quiz1 Q1") == null && Find("Quiz1 Q20") == null && Find("Quiz1 G1") != null);
-        Assert.True(Find("Quiz1 Back").activeSelf && Time.timeScale == 0);
+        Run(scene);
+        Meet(item);
+        string lose = Find(quiz).GetComponent<MonoBehaviour>().GetType().Name;
+        Do(lose + ".WorngAnswer");
+        Assert.True(Find(quiz + " Q1") == null && Find(quiz + " Q20") == null && Find(quiz + " G1") != null);
+        Assert.True(Find(quiz + " Back").activeSelf && Time.timeScale == 0);
         Do("wait 1");
         Assert.False(Runner.activeSelf);
-        Do("LoseManager.BackToScore");
-        Assert.True(Find("Quiz1 G1") == null && Find("Quiz1 G20") == null && Find("Quiz1 Back") == null);
+        Do(lose + ".BackToScore");
+        Assert.True(Find(quiz + " G1") == null && Find(quiz + " G20") == null && Find(quiz + " Back") == null);
         Assert.Equal(0, Time.timeScale);
     }
 
@@ -149,14 +154,16 @@ public class RunTests
         Assert.Equal("SpeedBar", Find("TimeBar").GetComponent<Animator>().state);
     }
 
-    [Fact]
-    public void Score_rises_while_running_and_the_high_score_outlives_a_restart()
+    [Theory]
+    [InlineData(2)]
+    [InlineData(3)]
+    public void Score_rises_while_running_and_the_high_score_outlives_a_restart(int scene)
     {
-        Run(2);
+        Run(scene);
         Do("wait 2");
         Assert.Equal(("Score:10", "High Score:10"), (Find("Score").GetComponent<UnityEngine.UI.Text>().text, Find("HighScore").GetComponent<UnityEngine.UI.Text>().text));
         Assert.Equal(10, PlayerPrefs.GetFloat("HighScore"), 0);
-        Run(3, samePrefs: true);
+        Run(scene, samePrefs: true);
         Assert.Equal(("Score:0", "High Score:10"), (Find("Score").GetComponent<UnityEngine.UI.Text>().text, Find("HighScore").GetComponent<UnityEngine.UI.Text>().text));
     }
 
@@ -204,9 +211,9 @@ public class RunTests
     public void Camera_keeps_its_x_offset_to_the_runner(int scene, float y, float z)
     {
         Run(scene);
-        float offset = X("Main Camera") - X("Runner");
         Do("wait 1");
-        Assert.Equal(offset, X("Main Camera") - X("Runner"), 2);
+        // The scene places the camera 30 behind the runner.
+        Assert.Equal(-30, X("Main Camera") - X("Runner"), 2);
         Assert.Equal((y, z), (Find("Main Camera").transform.position.y, Find("Main Camera").transform.position.z));
         if (scene != 2) return;
         Do("CameraFollow.AudioDis");
@@ -222,7 +229,7 @@ public class RunTests
     {
         Run(scene);
         float start = Time.time;
-        while (Find("Coca(Clone)") == null) Do("wait 0.02");
+        while (Find("Coca(Clone)") == null && Time.time < start + 3) Do("wait 0.02");
         Assert.Equal(2, Time.time - start, 1);
         var coca = Find("Coca(Clone)").transform.position;
         Assert.Equal((X("Spawner"), y, z), (coca.x, coca.y, coca.z));
