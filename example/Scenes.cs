@@ -69,7 +69,7 @@ public static class Scenes
     /// (z -34.3), with dumbbells to her left and the scene's barriers to her right.</summary>
     static void Run(bool girl)
     {
-        Box(At("Street", new Vector3(0, -0.5f, -20)), new Vector3(200, 1, 120), false);
+        var street = Box(At("Street", new Vector3(0, -0.5f, -20)), new Vector3(200, 1, 120), false);
         var runner = Box(At("Runner", new Vector3(0, 1, girl ? -34.3f : -12)), new Vector3(2, 2, 2), false);
         runner.AddComponent<Rigidbody>().mass = 4;
         runner.AddComponent<Animator>();
@@ -79,7 +79,7 @@ public static class Scenes
         player.moveSideMiddle = girl ? -34.3f : -12f;
         player.moveSideLeft = girl ? -12f : -9.64f;
         player.moveSideRight = girl ? -44.5f : -21.4f;
-        player.street = GameObject.Find("Street");
+        player.street = street;
         player.bar1 = Panel("Bar1");
         player.bar2 = Panel("Bar2");
         player.bar3 = Panel("Bar3");
