@@ -50,8 +50,8 @@ public static class Program
         return Report();
     }
 
-    /// <summary>The loaded scene, the shown canvases and panels, texts, slider, runner, time scale,
-    /// camera audio and animator states.</summary>
+    /// <summary>The loaded scene, the shown canvases and panels, texts, slider, runner, platforms and
+    /// items, time scale, camera and its audio, and animator states.</summary>
     public static string Report()
     {
         var all = PlayerLoop.objects;
@@ -74,9 +74,16 @@ public static class Program
                 (player.grounded ? " grounded" : " in the air") + (runner.activeSelf ? "" : " hidden") +
                 $" | answers left {Scenes.answers.Count(g => g)}");
         }
+        var platforms = all.Where(o => o.GetComponent<PlatformDestroy>()).Select(o => o.transform.position.x).ToList();
+        var items = all.Where(o => o.name.EndsWith("(Clone)") && !o.GetComponent<PlatformDestroy>())
+            .Select(o => $"{o.name[..^7]} x {o.transform.position.x:0} z {o.transform.position.z:0.#}");
+        if (platforms.Any())
+            lines.Add($"platforms: {platforms.Count}, x {platforms.Min():0} to {platforms.Max():0} | items: " + string.Join(", ", items));
         var audio = all.Select(o => o.GetComponent<AudioSource>()).FirstOrDefault(a => a);
+        var camera = audio ? audio.transform.position : default;
         var animators = all.Select(o => o.GetComponent<Animator>()).Where(a => a && a.state != null).Select(a => $"{a.gameObject.name} {a.state}");
-        lines.Add((audio ? "camera audio " + (audio.enabled ? "on" : "off") + " | " : "") + "animators: " + string.Join(", ", animators));
+        lines.Add((audio ? $"camera x {camera.x:0.0} y {camera.y:0.#} z {camera.z:0.#} audio " + (audio.enabled ? "on" : "off") + " | " : "") +
+            "animators: " + string.Join(", ", animators));
         return string.Join("\n", lines);
     }
 }
