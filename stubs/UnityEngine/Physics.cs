@@ -76,6 +76,7 @@ namespace UnityEngine
         {
             var live = PlayerLoop.objects.Where(o => o.InScene).ToList();
             var boxes = live.SelectMany(o => o.components.OfType<BoxCollider>()).Where(c => c.enabled && !c.destroyed).ToList();
+            var taking = boxes.ToHashSet();
             var solids = boxes.Where(c => !c.isTrigger).ToList();
             foreach (var rb in live.Select(o => o.GetComponent<Rigidbody>()).Where(r => r)) rb.Move(dt, solids);
 
@@ -85,7 +86,7 @@ namespace UnityEngine
                     if (boxes[i].gameObject != boxes[j].gameObject && boxes[i].Touches(boxes[j], margin))
                         now.Add((boxes[i], boxes[j]));
             foreach (var (a, b) in contacts)
-                if (!now.Contains((a, b)) && boxes.Contains(a) && boxes.Contains(b))
+                if (!now.Contains((a, b)) && taking.Contains(a) && taking.Contains(b))
                     Send(a, b, "Exit");
             foreach (var (a, b) in now)
                 Send(a, b, contacts.Contains((a, b)) ? "Stay" : "Enter");
