@@ -19,7 +19,7 @@ public static class Program
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Start();
-        Console.WriteLine(Report());
+        Console.WriteLine(Drawn());
         for (string line; (line = Console.ReadLine()) != null;)
             Console.WriteLine(Execute(line));
     }
@@ -35,8 +35,8 @@ public static class Program
         {
             if (!float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) || seconds < 0)
                 return "can't read: " + line;
-            for (int i = 0; i < Math.Round(seconds / PlayerLoop.frameTime); i++) PlayerLoop.Frame();
-            return Report();
+            for (int i = 0; i < Math.Round(seconds / PlayerLoop.frameTime); i++) { Scenes.built = false; PlayerLoop.Frame(); }
+            return Drawn();
         }
         var name = words.Length is 1 or 2 ? words[0].Split('.') : new string[0];
         var script = name.Length == 2 ? typeof(ScenesManager).Assembly.GetType(name[0]) : null;
@@ -46,7 +46,17 @@ public static class Program
             return "can't read: " + line;
         var target = PlayerLoop.objects.Where(o => o.activeSelf).Select(o => o.GetComponent(script)).FirstOrDefault(c => c);
         if (!target) return $"no active {name[0]} in this scene: {line}";
+        Scenes.built = false;
         PlayerLoop.Frame(() => method.Invoke(target, words.Length == 2 ? new object[] { arg } : null));
+        return Drawn();
+    }
+
+    /// <summary>Unity runs a new scene's Start and first Update before it draws the scene, so after a
+    /// load one more frame runs before the report.</summary>
+    static string Drawn()
+    {
+        if (Scenes.built) PlayerLoop.Frame();
+        Scenes.built = false;
         return Report();
     }
 

@@ -17,8 +17,12 @@ public static class Scenes
     /// <summary>The quiz's G objects of the loaded scene.</summary>
     public static readonly List<GameObject> answers = new List<GameObject>();
 
+    /// <summary>Whether a scene was built since the start's last frame.</summary>
+    public static bool built;
+
     public static void Build(int index)
     {
+        built = true;
         panels.Clear();
         answers.Clear();
         switch (index)
@@ -125,7 +129,8 @@ public static class Scenes
             // The girl's spawner makes no barriers, hot dogs or checkpoints; the scene holds them.
             UnityEngine.Object.Instantiate(Barrier(), new Vector3(600, 1, -44.5f), default);
             UnityEngine.Object.Instantiate(CheckPoint(), new Vector3(1200, 0.1f, -28), default);
-            UnityEngine.Object.Instantiate(HotDog(), new Vector3(1500, 6.6f, -12), default);
+            // Its hot dog waits on the ground in its lane: no platform is under it until the girl comes near.
+            UnityEngine.Object.Instantiate(HotDog(), new Vector3(1500, 0.5f, -12), default).GetComponent<Rigidbody>().useGravity = false;
         }
     }
 
