@@ -35,7 +35,7 @@ public static class Program
         {
             if (!float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds) || seconds < 0)
                 return "can't read: " + line;
-            for (int i = 0; i < Math.Round(seconds / PlayerLoop.frameTime); i++) { Scenes.built = false; PlayerLoop.Frame(); }
+            for (int i = 0; i < Math.Round(seconds / PlayerLoop.frameTime); i++) Frame();
             return Drawn();
         }
         var name = words.Length is 1 or 2 ? words[0].Split('.') : new string[0];
@@ -46,8 +46,7 @@ public static class Program
             return "can't read: " + line;
         var target = PlayerLoop.objects.Where(o => o.activeSelf).Select(o => o.GetComponent(script)).FirstOrDefault(c => c);
         if (!target) return $"no active {name[0]} in this scene: {line}";
-        Scenes.built = false;
-        PlayerLoop.Frame(() => method.Invoke(target, words.Length == 2 ? new object[] { arg } : null));
+        Frame(() => method.Invoke(target, words.Length == 2 ? new object[] { arg } : null));
         return Drawn();
     }
 
@@ -55,9 +54,15 @@ public static class Program
     /// load one more frame runs before the report.</summary>
     static string Drawn()
     {
-        if (Scenes.built) PlayerLoop.Frame();
-        Scenes.built = false;
+        if (Scenes.built) Frame();
         return Report();
+    }
+
+    /// <summary>One frame, noting in Scenes.built whether it loaded a scene.</summary>
+    static void Frame(Action input = null)
+    {
+        Scenes.built = false;
+        PlayerLoop.Frame(input);
     }
 
     /// <summary>The loaded scene, the shown canvases and panels, texts, slider, runner, platforms and
