@@ -15,8 +15,8 @@ public class LoseManager : MonoBehaviour
 	public GameObject backButton;
 
     /// <summary>
-    /// Indexed by Rnum; it needs at least nine entries (0 to 8), and any with a nonzero index must
-    /// be assigned.
+    /// Indexed by Rnum; it needs ten entries (0 to 9), and any with a nonzero index must be
+    /// assigned.
     /// </summary>
     public GameObject[] QandAm;
 
@@ -27,9 +27,8 @@ public class LoseManager : MonoBehaviour
     {
         lose.enabled = false;
 
-        // The integer version of Range excludes the maximum, so Rnum is 0 to 8. 0 turns on no
-        // question and the check for 9 never matches.
-        Rnum = Random.Range(0, 9);
+        // The integer version of Range excludes the maximum, so Rnum is 1 to 9.
+        Rnum = Random.Range(1, 10);
         Debug.Log(Rnum);
         if(Rnum == 1)
         {

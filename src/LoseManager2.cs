@@ -55,12 +55,11 @@ public class LoseManager2 : MonoBehaviour
     void Start()
     {
         lose.enabled = false;
-        // Integer Random.Range excludes its upper bound, so Rnum falls in 0 to 8. A roll of 0
-        // activates no panel, and the branch for 9 is never reached.
-        Rnum = UnityEngine.Random.Range(0, 9);
+        // Integer Random.Range excludes its upper bound, so Rnum falls in 1 to 9.
+        Rnum = UnityEngine.Random.Range(1, 10);
         Debug.Log(Rnum);
         // Each roll only activates QandAm[Rnum]. Other entries keep whatever active state the
-        // scene gave them, so QandAm must hold at least nine elements.
+        // scene gave them, so QandAm must hold at least ten elements.
         if (Rnum == 1)
         {
             QandAm[1].SetActive(true);

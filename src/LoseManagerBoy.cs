@@ -55,11 +55,10 @@ public class LoseManagerBoy : MonoBehaviour
     void Start()
     {
         lose.enabled = false;
-        // Integer Random.Range excludes its upper bound, so Rnum falls in 0 to 8. A roll of 0
-        // activates no panel, and the branch for 9 is never reached.
-        Rnum = UnityEngine.Random.Range(0, 9);
+        // Integer Random.Range excludes its upper bound, so Rnum falls in 1 to 9.
+        Rnum = UnityEngine.Random.Range(1, 10);
         Debug.Log(Rnum);
-        // Only QandAm[Rnum] is activated. The array needs at least nine elements, and other
+        // Only QandAm[Rnum] is activated. The array needs at least ten elements, and other
         // entries keep their scene state.
         if (Rnum == 1)
         {

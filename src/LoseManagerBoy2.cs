@@ -64,9 +64,8 @@ public class LoseManagerBoy2 : MonoBehaviour {
 	void Start () {
 		lose.enabled = false;
 
-		// The int overload of Random.Range excludes the upper bound, so Rnum is 0 to 8; the Rnum
-		// == 9 branch is never taken.
-		Rnum = Random.Range(0,9);
+		// The int overload of Random.Range excludes the upper bound, so Rnum is 1 to 9.
+		Rnum = Random.Range(1,10);
 		Debug.Log (Rnum);
 
 		// Each branch activates the QandAm element at the same index as Rnum, so QandAm needs at

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Same as PauseManager but for PlayerManagerGirl and with different level indices. Only LoadPause
-/// and ReturnToGame toggle the camera audio here.
+/// Same as PauseManager but for PlayerManagerGirl and with different level indices. Only LoadPause,
+/// ReturnToGame and ReturnToGameArb toggle the camera audio here.
 /// </summary>
 public class PauseManagerGirl : MonoBehaviour {
 
@@ -58,6 +58,7 @@ public class PauseManagerGirl : MonoBehaviour {
 		pause.enabled = false;
 		Time.timeScale = 1;
 		player.GetComponent<PlayerManagerGirl>().enabled = true;
+		camera.GetComponent<AudioSource>().enabled = true;
 		
 	}
 	

@@ -133,14 +133,11 @@ public class ScenesManager : MonoBehaviour {
         credits.SetActive(false);
     }
 
-    /// <summary>
-    /// Only loadArbBool is set; loadBool keeps its old value, so both score branches can run if
-    /// English was chosen earlier.
-    /// </summary>
     public void LoadOnArb()
     {
         Application.LoadLevel(7);
         loadArbBool = true;
+        loadBool = false;
     }
 
     public void LoadIntro()

@@ -58,7 +58,7 @@ public class PlayerManager : MonoBehaviour {
         
     }
     /// <summary>
-    /// After 5 seconds sets dumbbellBoolOf, which makes Update restore normal physics from then on.
+    /// After 5 seconds sets dumbbellBoolOf, which makes Update restore normal physics once.
     /// </summary>
     IEnumerator TurnOfDumbbell()
     {
@@ -69,8 +69,6 @@ public class PlayerManager : MonoBehaviour {
             print(Time.time);
             yield return new WaitForSeconds(5);
             print(Time.time);
-            // This flag is never cleared, so after the first boost Update resets speed to 1 every
-            // frame.
             dumbbellBoolOf = true;
             
         }
@@ -86,6 +84,7 @@ public class PlayerManager : MonoBehaviour {
             GetComponent<Rigidbody>().useGravity = true;
             dumbbellBool = false;
             jumpForce = 1600;
+            dumbbellBoolOf = false;
             
         }
 		// Movement is per frame, not scaled by deltaTime, so the distance covered depends on frame
@@ -140,8 +139,6 @@ public class PlayerManager : MonoBehaviour {
             StartCoroutine(TurnOfDumbbell());
 
 		}
-        // dumbbellBool2 is never reset, so after the first dumbbell every later trigger, milk
-        // included, is destroyed and starts the boost again.
         if (dumbbellBool2)
         {
             Destroy(other.gameObject);
@@ -150,6 +147,7 @@ public class PlayerManager : MonoBehaviour {
             GetComponent<Collider>().enabled = false;
             GetComponent<Rigidbody>().useGravity = false;
             dumbbellBool = true;
+            dumbbellBool2 = false;
             
         }
 		if (other.transform.tag == "Coca") {

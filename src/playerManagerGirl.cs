@@ -62,8 +62,7 @@ public class PlayerManagerGirl : MonoBehaviour {
 			yield return new WaitForSeconds(5);
 			print(Time.time);
 			dumbbellBoolOf = true;
-			// Unlike the boy runner, jumpForce is restored here once instead of every frame in
-			// Update.
+			// Unlike the boy runner, jumpForce is restored here instead of in Update.
 			jumpForce = 1600;
 			
 		}
@@ -78,6 +77,7 @@ public class PlayerManagerGirl : MonoBehaviour {
 			GetComponent<Collider>().enabled = true;
 			GetComponent<Rigidbody>().useGravity = true;
 			dumbbellBool = false;
+			dumbbellBoolOf = false;
 			
 		}
 		transform.position = new Vector3 (transform.position.x + speed, transform.position.y,	transform.position.z);
@@ -128,8 +128,6 @@ public class PlayerManagerGirl : MonoBehaviour {
 
         }			
 		
-		// As in the boy runner, once dumbbellBool2 is set every trigger object is destroyed and
-		// the boost is applied again.
 		if (dumbbellBool2) {
 			Destroy (other.gameObject);
             speed =4f;
@@ -137,6 +135,7 @@ public class PlayerManagerGirl : MonoBehaviour {
             GetComponent<Rigidbody>().useGravity = false;
             dumbbellBool = true;
 			jumpForce = 0;
+			dumbbellBool2 = false;
 		}
 		
 		if (other.transform.tag == "Coca") {

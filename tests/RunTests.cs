@@ -91,6 +91,11 @@ public class RunTests
         Assert.Equal(4f, (float)Player.speed);
         Do("wait 0.3");
         Assert.True(Player.speed == 1f && Runner.GetComponent<Collider>().enabled && rigidbody.useGravity && !Player.dumbbellBool);
+        // Once the boost is over, a later pickup has its own effect and the runner can jump again.
+        Player.speed = 0.5f;
+        Meet("Milk");
+        Assert.Equal(0.6f, (float)Player.speed, 3);
+        Assert.Equal(1600f, (float)Player.jumpForce);
     }
 
     [Fact]
@@ -124,6 +129,26 @@ public class RunTests
         Do("wait 0.1");
         Assert.True(Runner.activeSelf && Time.timeScale == 1 && Player.speed == 0.5f && !lose.lose.enabled);
         Assert.True(Find(quiz + " Q1") == null && Find(quiz + " G1") == null && Find(quiz + " Back") == null);
+    }
+
+    [Theory]
+    [InlineData(2)]
+    [InlineData(3)]
+    public void Every_scene_load_readies_one_question_and_all_nine_come_up(int scene)
+    {
+        Run(scene);
+        var drawn = new HashSet<int>();
+        for (int i = 0; i < 30; i++)
+        {
+            foreach (var quiz in new[] { "Quiz1", "Quiz2" })
+            {
+                GameObject[] questions = ((dynamic)Find(quiz).GetComponent<MonoBehaviour>()).QandAm;
+                Assert.Single(questions, q => q.activeSelf);
+                drawn.Add(System.Array.FindIndex(questions, q => q.activeSelf));
+            }
+            Do(scene == 2 ? "PauseManager.RestartGame" : "PauseManagerGirl.RestartGame");
+        }
+        Assert.Equal(Enumerable.Range(1, 9), drawn.Order());
     }
 
     [Theory]
@@ -194,7 +219,7 @@ public class RunTests
             Assert.Equal(x, Runner.transform.position.x);
             Do(pause + "." + resume);
             Do("wait 0.1");
-            Assert.True(Time.timeScale == 1 && Player.enabled && Runner.transform.position.x > x && !Find("PauseCanvas").GetComponent<Canvas>().enabled);
+            Assert.True(Time.timeScale == 1 && Player.enabled && audio.enabled && Runner.transform.position.x > x && !Find("PauseCanvas").GetComponent<Canvas>().enabled);
         }
         int girl = scene % 2 == 0 ? 0 : 1;
         foreach (var (click, index) in new[] { ("RestartGame", 2 + girl), ("RestartGameArb", 8 + girl), ("ReturnHome", 5), ("ReturnHomeArb", 0) })
