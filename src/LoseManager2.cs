@@ -56,7 +56,7 @@ public class LoseManager2 : MonoBehaviour
     {
         lose.enabled = false;
         // Integer Random.Range excludes its upper bound, so Rnum falls in 1 to 9.
-        Rnum = UnityEngine.Random.Range(1, 10);
+        Rnum = Random.Range(1, 10);
         Debug.Log(Rnum);
         // Each roll only activates QandAm[Rnum]. Other entries keep whatever active state the
         // scene gave them, so QandAm must hold at least ten elements.

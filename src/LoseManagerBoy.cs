@@ -56,7 +56,7 @@ public class LoseManagerBoy : MonoBehaviour
     {
         lose.enabled = false;
         // Integer Random.Range excludes its upper bound, so Rnum falls in 1 to 9.
-        Rnum = UnityEngine.Random.Range(1, 10);
+        Rnum = Random.Range(1, 10);
         Debug.Log(Rnum);
         // Only QandAm[Rnum] is activated. The array needs at least ten elements, and other
         // entries keep their scene state.

@@ -144,11 +144,8 @@ public class PlayerManagerGirl : MonoBehaviour {
 			
 			Destroy (other.gameObject);
 			
-			// The else branch changes nothing; speed stays where it is at or below 0.2.
 			if (speed > .2f) {
 				speed = speed - .1f;
-			} else {
-				speed = speed;
 			}
 			
 			
